@@ -41,17 +41,12 @@ namespace DaldaTra.Common.Tests
             return File.ReadAllText(ReportFile);
         }
 
-        private static int EntryCount(string report)
-        {
-            return Regex.Matches(report, "^-- results", RegexOptions.Multiline).Count;
-        }
-
         [Fact]
         public void OkWritesMatchingEntriesNewestFirst()
         {
             clsTestHost.InsertLogRow("Q", DateTime.Now.AddHours(-2), null, "Data Source=shop.db", "select * from dlg_orders_old", null, null, "5 rows");
-            clsTestHost.InsertLogRow("Q", DateTime.Now.AddHours(-1), null, "Data Source=shop.db", "select * from dlg_orders_new", null, null, "6 rows");
-            clsTestHost.InsertLogRow("Q", DateTime.Now.AddHours(-1), null, "Data Source=other.db", "select * from dlg_orders_other", null, null, "7 rows");
+            clsAppLog.LogQuery("Data Source=shop.db", "select * from dlg_orders_new", 6, 0.5, false);
+            clsAppLog.LogQuery("Data Source=other.db", "select * from dlg_orders_other", 7, 0.5, false);
 
             string report = Search("dlg_orders", form => Find<TextBox>(form, "txtFindConnection").Text = "shop\\.db");
 
@@ -121,7 +116,7 @@ namespace DaldaTra.Common.Tests
 
             string report = Search("dlg_limit", form => Find<NumericUpDown>(form, "nudTopN").Value = 100);
 
-            Assert.Equal(100, EntryCount(report));
+            Assert.Equal(100, Regex.Matches(report, "^-- results", RegexOptions.Multiline).Count);
             Assert.Contains("dlg_limit_99_", report);
             Assert.DoesNotContain("dlg_limit_100_", report);
         }
