@@ -318,6 +318,7 @@ namespace DaldaTra.Common
                             streamWriter.Flush(); // just to be safe
                             streamWriter.Close();
                         }
+                        sqliteDataReader.Close();
                     }
                     sqliteConnectionConnection.Close();
                 }

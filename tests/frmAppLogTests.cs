@@ -114,11 +114,19 @@ namespace DaldaTra.Common.Tests
                 clsTestHost.InsertLogRow("Q", DateTime.Now.AddMinutes(-i), null, "Data Source=limit.db", "select * from dlg_limit_" + i + "_", null, null, "1 rows");
             }
 
-            string report = Search("dlg_limit", form => Find<NumericUpDown>(form, "nudTopN").Value = 100);
+            // The search that stopped early must leave the log free for the next write. With the
+            // finalizers held, nothing but the search itself can free it, as in a host program.
+            string report;
+            using (clsFinalizerHold.Start())
+            {
+                report = Search("dlg_limit", form => Find<NumericUpDown>(form, "nudTopN").Value = 100);
+                clsAppLog.LogQuery("Data Source=limit.db", "select * from dlg_limit_after", 1, 0, false);
+            }
 
             Assert.Equal(100, Regex.Matches(report, "^-- results", RegexOptions.Multiline).Count);
             Assert.Contains("dlg_limit_99_", report);
             Assert.DoesNotContain("dlg_limit_100_", report);
+            Assert.Single(clsTestHost.Query(clsAppLog.ConnectionString, "select * from log_tb where query1_tx = @p0", "select * from dlg_limit_after").Rows);
         }
 
         [Fact]
