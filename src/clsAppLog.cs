@@ -273,12 +273,14 @@ namespace DaldaTra.Common
         /// </summary>
         public static DataTable SearchLog(string sql)
         {
-            SQLiteDataAdapter da = new SQLiteDataAdapter(sql, _connectionString);
-            DataSet ds = new DataSet();
-            da.Fill(ds);
-            // A statement that returns no result set leaves the DataSet without tables, so this
-            // index throws.
-            return ds.Tables[0];
+            using (SQLiteDataAdapter da = new SQLiteDataAdapter(sql, _connectionString))
+            {
+                DataSet ds = new DataSet();
+                da.Fill(ds);
+                // A statement that returns no result set leaves the DataSet without tables, so this
+                // index throws.
+                return ds.Tables[0];
+            }
         } // method SearchLog
 
         /// <summary>

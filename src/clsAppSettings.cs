@@ -2217,15 +2217,13 @@ namespace DaldaTra.Common
     }
     public static void DatabaseFilterDelete(int id)
     {
-      // Clearing the queue here drops any setting writes still pending from a deferred batch. This
-      // call then runs immediately, whatever IsImmediateExecute is set to.
-      _sqlStatements.Clear();
+      // Setting writes still pending from a deferred batch are saved with this change. This call
+      // runs immediately, whatever IsImmediateExecute is set to.
       _sqlStatements.Add(string.Format("delete from database_filters_02_tb where database_filter_id = {0}", id));
       ExecuteSettingSQL();
     }
     public static void DatabaseFilterInsertUpdate(clsDatabaseFilter filter)
     {
-      _sqlStatements.Clear();
       // FilterID -1 means a new filter, so null is written and SQLite assigns a new id. Any other
       // id replaces that row.
       _sqlStatements.Add(string.Format("insert or replace into database_filters_02_tb values ({0},{1},{2})", filter.FilterID.Equals(-1) ? "null" : filter.FilterID.ToString(), clsAppUtility.DelimitString(filter.FilterName.Trim()), clsAppUtility.DelimitString(filter.ObjectFilter.Filter.Trim()))); ;

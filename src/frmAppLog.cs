@@ -205,8 +205,8 @@ namespace DaldaTra.Common
                 {
                     sqliteConnectionConnection.Open();
                     using (SQLiteCommand sqliteCommand = new SQLiteCommand(sbSQL.ToString(), sqliteConnectionConnection))
+                    using (SQLiteDataReader sqliteDataReader = sqliteCommand.ExecuteReader())
                     {
-                        SQLiteDataReader sqliteDataReader = sqliteCommand.ExecuteReader();
 
 
                         // The report is set read-only after each run. The attribute must be
