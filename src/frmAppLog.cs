@@ -318,7 +318,6 @@ namespace DaldaTra.Common
                             streamWriter.Flush(); // just to be safe
                             streamWriter.Close();
                         }
-                        sqliteDataReader.Close();
                     }
                     sqliteConnectionConnection.Close();
                 }
