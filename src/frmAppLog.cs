@@ -201,10 +201,10 @@ namespace DaldaTra.Common
                 #endregion
 
 
-                using (SQLiteConnection sqliteConnectionConnection = new SQLiteConnection(clsAppLog.ConnectionString))
+                using (SQLiteConnection sqliteConnection = new SQLiteConnection(clsAppLog.ConnectionString))
                 {
-                    sqliteConnectionConnection.Open();
-                    using (SQLiteCommand sqliteCommand = new SQLiteCommand(sbSQL.ToString(), sqliteConnectionConnection))
+                    sqliteConnection.Open();
+                    using (SQLiteCommand sqliteCommand = new SQLiteCommand(sbSQL.ToString(), sqliteConnection))
                     using (SQLiteDataReader sqliteDataReader = sqliteCommand.ExecuteReader())
                     {
 
@@ -229,12 +229,12 @@ namespace DaldaTra.Common
                                 // CRLF is first collapsed to LF, then every LF becomes CRLF. This
                                 // way text that already has CRLF is not doubled, and the regexes
                                 // see the same text that is written.
-                                string configurationText = (sqliteDataReader["configuration_tx"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n"));
-                                string connection1Text = (sqliteDataReader["connection1_tx"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n"));
-                                string connection2Text = (sqliteDataReader["connection2_tx"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n"));
-                                string query1Text = (sqliteDataReader["query1_tx"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n"));
-                                string query2Text = (sqliteDataReader["query2_tx"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n"));
-                                string resultsText = (sqliteDataReader["results_tx"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n"));
+                                string configurationText = sqliteDataReader["configuration_tx"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n");
+                                string connection1Text = sqliteDataReader["connection1_tx"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n");
+                                string connection2Text = sqliteDataReader["connection2_tx"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n");
+                                string query1Text = sqliteDataReader["query1_tx"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n");
+                                string query2Text = sqliteDataReader["query2_tx"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n");
+                                string resultsText = sqliteDataReader["results_tx"].ToString().Replace("\r\n", "\n").Replace("\n", "\r\n");
 
                                 // The regex filters run here in code rather than in SQL, so the
                                 // SQL cannot apply the row limit. A connection match on either
@@ -319,7 +319,7 @@ namespace DaldaTra.Common
                             streamWriter.Close();
                         }
                     }
-                    sqliteConnectionConnection.Close();
+                    sqliteConnection.Close();
                 }
 
                 FileInfo fileInfoLog = new FileInfo(DbViewResultsFile);
