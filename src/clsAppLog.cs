@@ -264,7 +264,7 @@ namespace DaldaTra.Common
             parameter.ParameterName = name;
             // A null value is stored as SQL NULL. A bare null would leave the parameter without a
             // usable value.
-            parameter.Value = value ?? (object)DBNull.Value;
+            parameter.Value = value ?? DBNull.Value;
             cmd.Parameters.Add(parameter);
         } // method AddParameter
 
