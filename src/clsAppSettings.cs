@@ -2226,7 +2226,7 @@ namespace DaldaTra.Common
     {
       // FilterID -1 means a new filter, so null is written and SQLite assigns a new id. Any other
       // id replaces that row.
-      _sqlStatements.Add(string.Format("insert or replace into database_filters_02_tb values ({0},{1},{2})", filter.FilterID.Equals(-1) ? "null" : filter.FilterID.ToString(), clsAppUtility.DelimitString(filter.FilterName.Trim()), clsAppUtility.DelimitString(filter.ObjectFilter.Filter.Trim()))); ;
+      _sqlStatements.Add(string.Format("insert or replace into database_filters_02_tb values ({0},{1},{2})", filter.FilterID.Equals(-1) ? "null" : filter.FilterID.ToString(), clsAppUtility.DelimitString(filter.FilterName.Trim()), clsAppUtility.DelimitString(filter.ObjectFilter.Filter.Trim())));
       ExecuteSettingSQL();
     }
     #endregion DatabaseFilters
@@ -2307,7 +2307,6 @@ namespace DaldaTra.Common
         {
           _settingsCon.Open();
           opened = true;
-          ds = new DataSet();
           da.Fill(ds);
           // The returned table is the first result set. The SQL passed in must produce one.
           return ds.Tables[0];
