@@ -207,8 +207,6 @@ namespace DaldaTra.Common
                     using (SQLiteCommand sqliteCommand = new SQLiteCommand(sbSQL.ToString(), sqliteConnection))
                     using (SQLiteDataReader sqliteDataReader = sqliteCommand.ExecuteReader())
                     {
-
-
                         // The report is set read-only after each run. The attribute must be
                         // cleared here, or opening it for overwrite below fails.
                         if (File.Exists(DbViewResultsFile))
