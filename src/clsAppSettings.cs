@@ -2198,12 +2198,13 @@ namespace DaldaTra.Common
     {
       List<clsDatabaseFilter> filterList = new List<clsDatabaseFilter>();
 
+      System.Data.DataSet ds = new System.Data.DataSet();
       // Uses the shared connection without opening it. The adapter's Fill opens and closes the
       // connection itself.
-      SQLiteDataAdapter adapter = new SQLiteDataAdapter("select database_filter_id, name_tx, object_filter_tx from database_filters_02_tb order by name_tx", _settingsCon);
-      
-      System.Data.DataSet ds = new System.Data.DataSet();
-      adapter.Fill(ds);
+      using (SQLiteDataAdapter adapter = new SQLiteDataAdapter("select database_filter_id, name_tx, object_filter_tx from database_filters_02_tb order by name_tx", _settingsCon))
+      {
+        adapter.Fill(ds);
+      }
 
       foreach (System.Data.DataRow dr in ds.Tables[0].Rows)
       {
